@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.IsolatedStorage;
+using System.Windows.Threading;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -12,4 +13,11 @@ public abstract class AppTest
 {
     protected AppTest() =>
         IsolatedStorageSettings.Folder = Path.Combine(Path.GetTempPath(), "Policy_Debate_Timer.tests", Guid.NewGuid().ToString());
+
+    protected static void Wait(int seconds) => DispatcherTimer.Advance(TimeSpan.FromSeconds(seconds));
+
+    /// <summary>
+    /// The clock on the timer page's screen.
+    /// </summary>
+    protected static string Display => Phone.Screen().Split(Environment.NewLine)[2];
 }
