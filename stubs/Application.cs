@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO.IsolatedStorage;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Xml.Linq;
@@ -17,12 +18,14 @@ namespace System.Windows
         public event EventHandler<ApplicationUnhandledExceptionEventArgs> UnhandledException;
 
         /// <summary>
-        /// A new Application is a new launch: the timers of the one before are gone with it.
+        /// A new Application is a new launch: the timers of the one before are gone with it, and settings are
+        /// read anew from their file.
         /// </summary>
         public Application()
         {
             Current = this;
             DispatcherTimer.Running.Clear();
+            IsolatedStorageSettings.Loaded = null;
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace System.IO.IsolatedStorage
 {
     public sealed class IsolatedStorageSettings
     {
-        static IsolatedStorageSettings applicationSettings;
+        internal static IsolatedStorageSettings Loaded;
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
         readonly string file;
 
@@ -25,10 +25,7 @@ namespace System.IO.IsolatedStorage
             {
                 Folder ??= Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
                     Application.Current.GetType().Assembly.GetName().Name);
-                string file = Path.Combine(Folder, "settings");
-                if (applicationSettings?.file != file)
-                    applicationSettings = new IsolatedStorageSettings(file);
-                return applicationSettings;
+                return Loaded ??= new IsolatedStorageSettings(Path.Combine(Folder, "settings"));
             }
         }
 
