@@ -92,6 +92,7 @@ namespace Policy_Debate_Timer
             Stream stream = TitleContainer.OpenStream(media);
 
             SoundEffect effect = SoundEffect.FromStream(stream);
+            stream.Close();
 
             // XNA audio needs FrameworkDispatcher.Update to be called before playback when hosted
             // in a Silverlight app.
@@ -202,10 +203,20 @@ namespace Policy_Debate_Timer
         {
 
             iscounting = false;
-            // For a prep clock this restores the time left when it was selected, while amin:asec
-            // keep their own count.
+            // For a prep clock this restores the time left when it was selected, to the team's prep
+            // as well, so that the two keep counting together.
             xmin = min;
             xsec = sec;
+            if (isaffprep)
+            {
+                amin = min;
+                asec = sec;
+            }
+            if (isnegprep)
+            {
+                nmin = min;
+                nsec = sec;
+            }
             currenttimer.Text = string.Format("{0:D2}:{1:D2}", xmin, xsec);
         }
         private void resetprep_Click(object sender, EventArgs e)
@@ -304,10 +315,11 @@ namespace Policy_Debate_Timer
         {
             base.OnNavigatedTo(e);
             string msg = "";
-            // Only Save on Page1 sends msg. Cancel and first launch skip this block, so clocks
-            // keep their state.
+            // Only Save on Page1 sends msg. Cancel, first launch and coming back to this address
+            // skip this block, so clocks keep their state.
             if (NavigationContext.QueryString.TryGetValue("msg", out msg))
             {
+                NavigationContext.QueryString.Remove("msg");
                 string[] values = msg.Split(',');
                 constructive = int.Parse(values[0]);
                 rebuttal = int.Parse(values[1]);

@@ -86,12 +86,9 @@ public class TimerTests : AppTest
         Wait(10);
         Phone.Tap("Reset");
         Phone.Tap("Start");
-        Wait(300);
-        string stopped = Display;
-        Wait(5);
+        Wait(305);
         Assert.Contains("[Aff Prep (00:00)]", Phone.Screen());
-        Assert.Equal(stopped, Display);
-        Assert.NotEqual("00:00", stopped);
+        Assert.Equal("00:00", Display);
     }
 
     [Fact]
