@@ -66,13 +66,13 @@ namespace Policy_Debate_Timer
             // add ApplicationBarIconButton.
             ApplicationBarIconButton b = new ApplicationBarIconButton(new Uri("play.png", UriKind.Relative));
             b.Text = "Start";
-            b.Click += new EventHandler(button1_Click);
+            b.Click += new EventHandler(start_Click);
             ApplicationBarIconButton p = new ApplicationBarIconButton(new Uri("pause.png", UriKind.Relative));
             p.Text = "Stop";
-            p.Click += new EventHandler(button2_Click);
+            p.Click += new EventHandler(stop_Click);
             ApplicationBarIconButton r = new ApplicationBarIconButton(new Uri("refresh.png", UriKind.Relative));
             r.Text = "Reset";
-            r.Click += new EventHandler(button3_Click);
+            r.Click += new EventHandler(reset_Click);
 
             this.ApplicationBar.Buttons.Add(b);
             this.ApplicationBar.Buttons.Add(p);
@@ -191,15 +191,15 @@ namespace Policy_Debate_Timer
             btnnegprep.Content = string.Format("Neg Prep ({0:D2}:{1:D2})", nmin, nsec);
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void start_Click(object sender, EventArgs e)
         {
             iscounting = true;
         }
-        private void button2_Click(object sender, EventArgs e)
+        private void stop_Click(object sender, EventArgs e)
         {
             iscounting = false;
         }
-        private void button3_Click(object sender, EventArgs e)
+        private void reset_Click(object sender, EventArgs e)
         {
 
             iscounting = false;
